@@ -12,7 +12,7 @@ namespace SeleniumTask2 {
     class Program {
         static void Main(string[] args) {
             IWebDriver driver = new ChromeDriver();
-            driver.Navigate().GoToUrl("https://www.dymocks.com.au");
+            driver.Navigate().GoToUrl(args.Length > 0 ? args[0] : "https://www.dymocks.com.au");
             IWebElement category = driver.FindElement(By.Id("Stationery"));
             category.Click();
             WebDriverWait wait = new WebDriverWait(driver, TimeSpan.FromSeconds(10));
