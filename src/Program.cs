@@ -28,9 +28,7 @@ namespace SeleniumTask2 {
             String bookname3 = driver.FindElement(By.XPath("//*[@id='form']//div[@class='col-xs-12 col-sm-6 col-lg-4'][3]/div//a[@class='product-tile-title product-title']")).GetAttribute("title").ToString();
             String bookname4 = driver.FindElement(By.XPath("//*[@id='form']//div[@class='col-xs-12 col-sm-6 col-lg-4'][4]/div//a[@class='product-tile-title product-title']")).GetAttribute("title").ToString();
             String bookname5 = driver.FindElement(By.XPath("//*[@id='form']//div[@class='col-xs-12 col-sm-6 col-lg-4'][5]/div//a[@class='product-tile-title product-title']")).GetAttribute("title").ToString();
-            // The printed order differs from the collection order; nameList below visits the books
-            // first to fifth.
-            Console.WriteLine(bookname5+" "+bookname2+" "+bookname1+" "+bookname3+" "+bookname4);
+            Console.WriteLine(bookname1+" "+bookname2+" "+bookname3+" "+bookname4+" "+bookname5);
             List<String> detailslist = new List<String>();
             //navigate to the first book details page 
             //collect the details from the details page 
