@@ -35,9 +35,10 @@ namespace SeleniumTask2.Tests {
             String report = File.ReadAllText(Path.Combine(work, @"C:\Windows\Temp\TEReport.html"));
             int at = 0;
             foreach (String item in details) {
-                at = report.IndexOf(WebUtility.HtmlEncode(item), at, StringComparison.Ordinal);
+                String entry = WebUtility.HtmlEncode(item);
+                at = report.IndexOf(entry, at, StringComparison.Ordinal);
                 Assert.True(at >= 0, item + " is not in the report after the entry before it");
-                at += item.Length;
+                at += entry.Length;
             }
         }
     }
