@@ -11,7 +11,7 @@ using System.Collections.Generic;
 namespace SeleniumTask2 {
     class Program {
         static void Main(string[] args) {
-            IWebDriver driver = new ChromeDriver();
+            using IWebDriver driver = new ChromeDriver();
             driver.Navigate().GoToUrl(args.Length > 0 ? args[0] : "https://www.dymocks.com.au");
             IWebElement category = driver.FindElement(By.Id("Stationery"));
             category.Click();

@@ -18,10 +18,7 @@ namespace SeleniumTask2.Tests {
             Process program = Process.Start(start);
             String[] lines = program.StandardOutput.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries);
             program.WaitForExit();
-            // The program leaves its browser open: end the chromedriver it started, and Chrome with it.
-            foreach (Process driver in Process.GetProcessesByName("chromedriver").Where(p => p.StartTime >= started)) {
-                driver.Kill(true);
-            }
+            Assert.Empty(Process.GetProcessesByName("chromedriver").Where(p => p.StartTime >= started));
 
             String[] details = {
                 "Blue Ink Pen", "01/03/2024", "Pen", "$4.95",
