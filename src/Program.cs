@@ -43,7 +43,7 @@ namespace SeleniumTask2 {
                 driver.FindElement(By.XPath(locator)).Click();
                 //wait until the page is loaded then collect the details
                 wait.Until(ExpectedConditions.ElementExists(By.XPath  ("//*[@id='form']//h1[@class='product-details-title text-center-xs hidden-xs']")));
-                String name = driver.FindElement(By.XPath("//*[@id='form']//h1[@class='product-details-title text-center-xs hidden-xs']")).Text; ;
+                String name = driver.FindElement(By.XPath("//*[@id='form']//h1[@class='product-details-title text-center-xs hidden-xs']")).Text;
                 String date = driver.FindElement(By.XPath("//*[@id='p_lt_ctl01_pageplaceholder_p_lt_ctl00_DymocksProductFull_ProductDetailsQuickInfo']/span[@class='product-details-publication-date']")).Text;
                 String type = driver.FindElement(By.XPath("//*[@id='p_lt_ctl01_pageplaceholder_p_lt_ctl00_DymocksProductFull_ProductDetailsQuickInfo']/span[@class='product-details-format']")).Text;
                 String price = driver.FindElement(By.XPath("//*[@id='form']//div[@class='product-ecommerce-buy-price text-center-xs']")).Text.Trim();
