@@ -61,8 +61,7 @@ namespace SeleniumTask2 {
                 // running against the product page before the category page has reloaded.
                 wait.Until(ExpectedConditions.ElementExists(By.XPath(locator)));
             }
-            ExtentTest test = null;
-            test = extentReports.CreateTest("Test1")
+            ExtentTest test = extentReports.CreateTest("Test1")
            .Info("log item details");
 
             foreach (String item in detailslist)
